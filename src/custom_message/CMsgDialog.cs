@@ -768,6 +768,7 @@ namespace custom_message
 					iHeight = (int)stringSize.Height;
 					iLineCount += accurateValue;
 				}
+				graph.Dispose();
 				
 				iHeight = iHeight * iLineCount;
  
