@@ -418,7 +418,7 @@ namespace custom_message
 				 // The code tag is added only when the exception has none yet, so the innermost
 				 // tag is kept.
 				 if (CCustomException.CheckErrorIDExsists(exc) == false)
-                    exc.Source = 2465.ToString() + "|" + exc.Source;
+                    exc.Source = 2465.ToString() + CMessageConstants.PIPE + exc.Source;
                  CCustomException.Rethrow(exc);				
 			
 			}
@@ -447,7 +447,7 @@ namespace custom_message
 					sType = ctrl.GetType().ToString();
 					// Matches the exact type name, so a subclass of Button, Label or PictureBox is
 					// skipped.
-					if(sType.Equals("System.Windows.Forms.Button"))
+					if(sType.Equals(CMessageConstants.CONTROL_BUTTON))
 					{
 						ctrl.Text = m_ResourceManagernew.GetString(ctrl.Name);
 						// Removing before adding keeps a single handler if this method runs more
@@ -455,12 +455,12 @@ namespace custom_message
 						ctrl.Click -= new System.EventHandler(Control_Clicked);
 						ctrl.Click += new System.EventHandler(Control_Clicked);
 					}
-					else if(sType.Equals("System.Windows.Forms.PictureBox"))
+					else if(sType.Equals(CMessageConstants.CONTROL_PICTUREBOX))
 					{
 						m_IconBox = (PictureBox)ctrl;
 						m_IconBox.Image = (Image)m_ResourceManagernew.GetObject(IconType);
 					}
-					else if(sType.Equals("System.Windows.Forms.Label"))
+					else if(sType.Equals(CMessageConstants.CONTROL_LABEL))
 					{
 						if(ctrl.Name.Equals(ERROR_ID ))
 						{
@@ -507,7 +507,7 @@ namespace custom_message
 			catch (System.Exception	exc)
 			{
 	            if(CCustomException.CheckErrorIDExsists(exc) == false)
-                    exc.Source = 2468.ToString() + "|" + exc.Source;
+                    exc.Source = 2468.ToString() + CMessageConstants.PIPE + exc.Source;
                 CCustomException.Rethrow(exc);					
 			}//catch
 
@@ -662,19 +662,19 @@ namespace custom_message
 
 			switch(myButton.Name)
 			{
-				case "BUTTON_YES":
+				case CMessageConstants.BUTTON_YES:
 					DialogResult = DialogResult.Yes;
 					break;
 
-				case "BUTTON_NO":
+				case CMessageConstants.BUTTON_NO:
 					DialogResult = DialogResult.No;
 					break;
 
-				case "BUTTON_OK":
+				case CMessageConstants.BUTTON_OK:
 					DialogResult = DialogResult.OK;
 					break;
 
-				case "BUTTON_CANCEL":
+				case CMessageConstants.BUTTON_CANCEL:
 					DialogResult = DialogResult.Cancel;
 					break;
 			}
@@ -812,7 +812,7 @@ namespace custom_message
 			catch (System.Exception exc)
 			{
 				 if (CCustomException.CheckErrorIDExsists(exc) == false)
-                    exc.Source = 2466.ToString() + "|" + exc.Source;
+                    exc.Source = 2466.ToString() + CMessageConstants.PIPE + exc.Source;
                  CCustomException.Rethrow(exc);				
 			}
 
@@ -874,16 +874,16 @@ namespace custom_message
 						// The width used for centering takes a total gap of 25, but the buttons
 						// are placed 10 apart, so the row sits a little left of center.
 						iLeft3columns				= (this.Width - (BUTTON_YES.Width+
-									       BUTTON_NO.Width + BUTTON_CANCEL.Width + VERT_SPACE_20+5)) / 2;
+									       BUTTON_NO.Width + BUTTON_CANCEL.Width + VERT_SPACE_20 + OFFSET)) / 2;
                         BUTTON_YES.Location = new System.Drawing.Point(iLeft3columns, BUTTON_YES.Location.Y);
 						
 						//change the position of the buttons
-						int iXCancel = BUTTON_YES.Location.X + BUTTON_YES.Width + 10;
+						int iXCancel = BUTTON_YES.Location.X + BUTTON_YES.Width + VERT_SPACE_10;
 						BUTTON_NO.Location			= new System.Drawing.Point(iXCancel, BUTTON_NO.Location.Y);
 						
 						
 						BUTTON_CANCEL.Visible		= true;
-						int iXCancel1 = BUTTON_NO.Location.X + BUTTON_NO.Width + 10;
+						int iXCancel1 = BUTTON_NO.Location.X + BUTTON_NO.Width + VERT_SPACE_10;
 						BUTTON_CANCEL.Location		= new System.Drawing.Point(iXCancel1, BUTTON_CANCEL.Location.Y);
 
 						break;
@@ -901,7 +901,7 @@ namespace custom_message
 			catch (System.Exception	exc)
 			{
 				 if (CCustomException.CheckErrorIDExsists(exc) == false)
-                    exc.Source = 2467.ToString() + "|" + exc.Source;
+                    exc.Source = 2467.ToString() + CMessageConstants.PIPE + exc.Source;
                  CCustomException.Rethrow(exc);
 			}
 
