@@ -257,7 +257,7 @@ namespace custom_message
 			LoadCntrByErrorType( sMsgDialogType, iMsgErrorID, resourcemanager );
 
 			CFrmTitleBarHndl objTitleBarHndl = new CFrmTitleBarHndl();
-			objTitleBarHndl.DisableCloseButton(this);;
+			objTitleBarHndl.DisableCloseButton(this);
 		}
 
 
@@ -546,7 +546,7 @@ namespace custom_message
 		{
 			if ( msg.Msg == WM_KEYDOWN || msg.Msg == WM_SYSKEYDOWN )
 			{
-				switch( (Keys) keyData )
+				switch( keyData )
 				{
 					case Keys.Alt | Keys.F4:
 					{
@@ -761,9 +761,9 @@ namespace custom_message
 				{
 					// Adds one line for each extra screen width of text, e.g. iWidth 3000 and
 					// destWidth 1200 gives 1.5, rounded up to 2 more lines.
-					double multipil = (double)(iWidth-destWidth) / (double)destWidth;
+					double multipil = (double)(iWidth-destWidth) / destWidth;
 					int accurateValue  = (int)Math.Ceiling(multipil);
-					iWidth = (int)Math.Ceiling((double)(destWidth));
+					iWidth = destWidth;
 					stringSize = graph.MeasureString(sTempString, m_lblDisplayString.Font);
 					iHeight = (int)stringSize.Height;
 					iLineCount += accurateValue;
@@ -855,8 +855,7 @@ namespace custom_message
                         BUTTON_YES.Location = new System.Drawing.Point(iLeft2, BUTTON_OK.Location.Y);
 
                         //change to distribute the YES/NO buttons with a space between them
-                        int iXNo = BUTTON_YES.Location.X + BUTTON_YES.Width + VERT_SPACE_20;
-                        BUTTON_NO.Location = new System.Drawing.Point(iXNo, BUTTON_YES.Location.Y);
+                        BUTTON_NO.Location = new System.Drawing.Point(BUTTON_YES.Location.X + BUTTON_YES.Width + VERT_SPACE_20, BUTTON_YES.Location.Y);
 						break;
 
                     case CMessageConstants.DIALOG_QUESTION_YESNO:
@@ -865,8 +864,7 @@ namespace custom_message
 						BUTTON_YES.Location		= new System.Drawing.Point(iLeft2,BUTTON_OK.Location.Y);
 
 						//change to distribute the YES/NO buttons with a space between them
-                        int iXNoOk = BUTTON_YES.Location.X + BUTTON_YES.Width + VERT_SPACE_20;
-						BUTTON_NO.Location		= new System.Drawing.Point(iXNoOk,BUTTON_YES.Location.Y);
+						BUTTON_NO.Location		= new System.Drawing.Point(BUTTON_YES.Location.X + BUTTON_YES.Width + VERT_SPACE_20,BUTTON_YES.Location.Y);
 						break;
 
                     case CMessageConstants.DIALOG_INQUIRE_YESNOCANCEL:
@@ -878,13 +876,11 @@ namespace custom_message
                         BUTTON_YES.Location = new System.Drawing.Point(iLeft3columns, BUTTON_YES.Location.Y);
 						
 						//change the position of the buttons
-						int iXCancel = BUTTON_YES.Location.X + BUTTON_YES.Width + VERT_SPACE_10;
-						BUTTON_NO.Location			= new System.Drawing.Point(iXCancel, BUTTON_NO.Location.Y);
+						BUTTON_NO.Location			= new System.Drawing.Point(BUTTON_YES.Location.X + BUTTON_YES.Width + VERT_SPACE_10, BUTTON_NO.Location.Y);
 						
 						
 						BUTTON_CANCEL.Visible		= true;
-						int iXCancel1 = BUTTON_NO.Location.X + BUTTON_NO.Width + VERT_SPACE_10;
-						BUTTON_CANCEL.Location		= new System.Drawing.Point(iXCancel1, BUTTON_CANCEL.Location.Y);
+						BUTTON_CANCEL.Location		= new System.Drawing.Point(BUTTON_NO.Location.X + BUTTON_NO.Width + VERT_SPACE_10, BUTTON_CANCEL.Location.Y);
 
 						break;
 
