@@ -761,12 +761,12 @@ namespace custom_message
 				{
 					// Adds one line for each extra screen width of text, e.g. iWidth 3000 and
 					// destWidth 1200 gives 1.5, rounded up to 2 more lines.
-					double multipil = (double)(iWidth-destWidth) / destWidth;
-					int accurateValue  = (int)Math.Ceiling(multipil);
+					double dExtraWidths = (double)(iWidth-destWidth) / destWidth;
+					int iExtraLines = (int)Math.Ceiling(dExtraWidths);
 					iWidth = destWidth;
 					stringSize = graph.MeasureString(sTempString, m_lblDisplayString.Font);
 					iHeight = (int)stringSize.Height;
-					iLineCount += accurateValue;
+					iLineCount += iExtraLines;
 				}
 				graph.Dispose();
 				
