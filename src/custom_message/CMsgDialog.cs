@@ -1,6 +1,5 @@
 using System ;
 using System.Drawing ;
-using System.Runtime.Remoting.Messaging;
 using System.ComponentModel ;
 using System.Windows.Forms ;
 using common;
